@@ -1,0 +1,19 @@
+using System.ComponentModel;
+namespace NORVOLIO.GUIComponents
+{
+    public partial class NORVOLIORadioButton
+    {
+
+        private IContainer components;
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
+        }
+    }
+}
