@@ -10,4 +10,12 @@ namespace NORVOLIO.GUIComponents
     /// </summary>
     public delegate void SubItemEndEditingEventHandler(Object sender, SubItemEndEditingEventArgs e);
     public delegate void SubItemEventHandler(Object sender, SubItemEventArgs e);
+
+    public class SubItemEndEditingEventArgs : EventArgs
+    {
+    }
+
+    public class SubItemEventArgs : EventArgs
+    {
+    }
 }

@@ -1,0 +1,58 @@
+using System.Drawing;
+using Xunit;
+using static NORVOLIO.GUIComponents.Tests.TestHelpers;
+
+namespace NORVOLIO.GUIComponents.Tests
+{
+    public class ChartTests
+    {
+        private static Chart NewChart(ChartSeries series)
+        {
+            var chart = new Chart { Size = new Size(300, 200) };
+            chart.AxisX.Maximum = 10;
+            chart.Series.Add(series.Title, series);
+            return chart;
+        }
+
+        [Fact]
+        public void HitTestFindsThePointUnderItsMarker()
+        {
+            var series = new ChartSeries("s") { MarkerColor = Color.Red, MarkerSize = 10 };
+            var point = new ChartSeries.ChartDataPoint(3, 40);
+            series.Points.Add(point);
+            series.Points.Add(new ChartSeries.ChartDataPoint(7, 80));
+            var chart = NewChart(series);
+
+            using (Bitmap bitmap = Paint(chart))
+            {
+                // The red pixels in the left half are the first marker; their centre is its centre.
+                int sumX = 0, sumY = 0, n = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < bitmap.Height; y++)
+                        if (Same(bitmap.GetPixel(x, y), Color.Red) && x < 150)
+                        {
+                            sumX += x; sumY += y; n++;
+                        }
+                Assert.True(n > 0);
+                Assert.Same(point, chart.HitTest(sumX / n, sumY / n));
+            }
+            Assert.Null(chart.HitTest(5, 5));
+        }
+
+        [Fact]
+        public void OnlyTheLineKindDrawsALine()
+        {
+            var series = new ChartSeries("s") { Color = Color.Lime };
+            series.Points.Add(new ChartSeries.ChartDataPoint(1, 10));
+            series.Points.Add(new ChartSeries.ChartDataPoint(9, 90));
+            var chart = NewChart(series);
+
+            using (Bitmap line = Paint(chart))
+                Assert.True(Count(line, c => Same(c, Color.Lime)) > 50);
+
+            series.ChartType = ChartSeries.ChartTypes.Point;
+            using (Bitmap markers = Paint(chart))
+                Assert.Equal(0, Count(markers, c => Same(c, Color.Lime)));
+        }
+    }
+}
