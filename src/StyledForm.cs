@@ -54,7 +54,19 @@ namespace NORVOLIO.GUIComponents
         public bool NotificationsEnabled
         {
             get { return notificationsEnabled_; }
-            set { notificationsEnabled_ = value; }
+            set
+            {
+                notificationsEnabled_ = value;
+                // The first enabling creates the hidden panel that the triangle shows and hides.
+                if (notificationsEnabled_ && npNotifications == null)
+                {
+                    npNotifications = new NotificationPanel();
+                    npNotifications.Location = new Point(3, titleBarHeight_);
+                    npNotifications.Size = new Size(400, 200);                
+                    npNotifications.Visible = false;                
+                    Controls.Add(npNotifications);
+                }
+            }
         }
 
         /// <summary>
@@ -109,14 +121,6 @@ namespace NORVOLIO.GUIComponents
             MouseDown += new MouseEventHandler(StyledForm_MouseDown);
             MouseMove += new MouseEventHandler(StyledForm_MouseMove);
             MouseUp += new MouseEventHandler(StyledForm_MouseUp);
-           if (notificationsEnabled_)
-            {
-                npNotifications = new NotificationPanel();
-                npNotifications.Location = new Point(3, titleBarHeight_);
-                npNotifications.Size = new Size(400, 200);                
-                npNotifications.Visible = false;                
-                Controls.Add(npNotifications);
-            }
            
         }
 
@@ -301,8 +305,12 @@ namespace NORVOLIO.GUIComponents
                     Rectangle infoRect = new Rectangle(infoX, 5, titleBarHeight_ - 10, titleBarHeight_ - 10);
                     g.DrawImage(infoIcon_, infoRect, new Rectangle(new Point(0, 0), infoIcon_.Size), GraphicsUnit.Pixel);
                     // From here rightMargin is an x coordinate: the right edge of the info text, 5
-                    // pixels left of the icon.
+                    // pixels left of the icon, or without one 15 pixels left of the close box.
                     rightMargin = infoRect.X - 5;
+                }
+                else
+                {
+                    rightMargin = closeIconBoundingBox_.X - rightMargin;
                 }
             }
 
@@ -315,7 +323,9 @@ namespace NORVOLIO.GUIComponents
                 float centreY = notificationRect.Y + notificationRect.Height / 2;
 
                 // The arrow is rotated 90 degrees about its own centre while the panel is visible;
-                // ResetTransform clears the rotation before later drawing.
+                // the transform saved here is put back after it, keeping any shift a child control
+                // painting this form as its background has made.
+                Matrix transform = g.Transform;
                 if (npNotifications != null && npNotifications.Visible)
                 {
                     g.TranslateTransform(centreX, centreY);
@@ -324,7 +334,7 @@ namespace NORVOLIO.GUIComponents
                 }
 
                 g.DrawImage(Properties.Resources.triangle, notificationRect, new Rectangle(new Point(0, 0), Properties.Resources.triangle.Size), GraphicsUnit.Pixel);
-                g.ResetTransform();
+                g.Transform = transform;
                 
             }
 
