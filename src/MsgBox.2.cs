@@ -288,8 +288,8 @@ namespace NORVOLIO.GUIComponents
 			// so they follow its final height.
 			chkDontShowAgain.Top = button1.Top = button2.Top = button3.Top = rtbInfo.Top + rtbInfo.Height + 6;
 			this.Height = button1.Top + button1.Height + 12;
-			// button1 is the rightmost button and always carries the last choice (OK, Cancel or
-			// No). The click handlers below must use the same mapping as this switch.
+			// button1 is the rightmost button and always carries the last choice (OK, Cancel, No
+			// or Ignore). The click handlers below must use the same mapping as this switch.
 			switch (buttons_)
 			{
 				case MsgBoxButtons.OK:
@@ -324,9 +324,10 @@ namespace NORVOLIO.GUIComponents
 					button2.Text = "&Retry";
 					button3.Visible = false;
 					break;
-				// AbortRetryIgnore leaves the designer texts and all three buttons visible, and
-				// every click handler throws for it.
 				case MsgBoxButtons.AbortRetryIgnore:
+					button1.Text = "&Ignore";
+					button2.Text = "&Retry";
+					button3.Text = "&Abort";
 					break;
 			}
 		}
@@ -437,7 +438,10 @@ namespace NORVOLIO.GUIComponents
 				case MsgBoxButtons.YesNo:
 					this.DialogResult = DialogResult.No;
 					break;
-                // Reached for AbortRetryIgnore, whose buttons keep their designer texts.
+				case MsgBoxButtons.AbortRetryIgnore:
+					this.DialogResult = DialogResult.Ignore;
+					break;
+                // Every set is handled above.
                 default:
 					throw new InvalidOperationException("Invalid button value");
 			}
@@ -459,7 +463,10 @@ namespace NORVOLIO.GUIComponents
 				case MsgBoxButtons.YesNo:
 					this.DialogResult = DialogResult.Yes;
 					break;
-                // OK hides this button, so only AbortRetryIgnore reaches here.
+				case MsgBoxButtons.AbortRetryIgnore:
+					this.DialogResult = DialogResult.Retry;
+					break;
+                // OK hides this button, so nothing reaches here.
                 default:
 					throw new InvalidOperationException("Invalid button value");
 			}
@@ -471,6 +478,9 @@ namespace NORVOLIO.GUIComponents
 			{
 				case MsgBoxButtons.YesNoCancel:
 					this.DialogResult = DialogResult.Yes;
+					break;
+				case MsgBoxButtons.AbortRetryIgnore:
+					this.DialogResult = DialogResult.Abort;
 					break;
                 // Only YesNoCancel and AbortRetryIgnore show this button.
                 default:

@@ -55,15 +55,17 @@ namespace NORVOLIO.GUIComponents.Tests
         }
 
         /// <summary>
-        /// Runs answer on the first form of type T to show, from inside its modal loop: for dialogs
-        /// that a static call creates and shows.
+        /// Runs answer on the next form of type T to show, from inside its modal loop: for dialogs
+        /// that a static call creates and shows. Forms open already, left by a failed test, are
+        /// passed over.
         /// </summary>
         public static void WhenShown<T>(Action<T> answer) where T : Form
         {
+            var open = Application.OpenForms.OfType<T>().ToList();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !open.Contains(f));
                 if (form != null)
                 {
                     timer.Dispose();
