@@ -194,15 +194,15 @@ namespace NORVOLIO.GUIComponents
 
             PointF origin = new PointF();
             // Left margin: 20 px padding, the rotated Y title width (one text height), then 5 + 4
-            // px gap. It grows by another text height when X labels are shown. Note that the X
-            // flag widens the left margin and the Y flag raises the bottom margin.
+            // px gap. It grows by another text height when Y labels are shown, beside the Y axis,
+            // and the bottom margin grows when X labels are shown, under the X axis.
             origin.X = 20.0f + textHeight + 5.0f + 4.0f;
-            if (axisX_.ShowLabels)
+            if (axisY_.ShowLabels)
             {
                 origin.X += textHeight + 4.0f;
             }
             origin.Y = this.Height - (textHeight + 5.0f + 4.0f);
-            if (axisY_.ShowLabels)
+            if (axisX_.ShowLabels)
             {
                 origin.Y -= textHeight + 4.0f;
             }

@@ -54,5 +54,46 @@ namespace NORVOLIO.GUIComponents.Tests
             using (Bitmap markers = Paint(chart))
                 Assert.Equal(0, Count(markers, c => Same(c, Color.Lime)));
         }
+
+        /// <summary>
+        /// Where the axes cross: the column and the row with the most white, the axis lines.
+        /// </summary>
+        private static Point AxisCrossing(Chart chart)
+        {
+            using (Bitmap bitmap = Paint(chart))
+            {
+                Point crossing = Point.Empty;
+                int column = 0, row = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    int n = Count(bitmap, new Rectangle(x, 0, 1, bitmap.Height), c => Same(c, Color.White));
+                    if (n > column) { column = n; crossing.X = x; }
+                }
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    int n = Count(bitmap, new Rectangle(0, y, bitmap.Width, 1), c => Same(c, Color.White));
+                    if (n > row) { row = n; crossing.Y = y; }
+                }
+                return crossing;
+            }
+        }
+
+        [Fact]
+        public void EachAxisLabelsMakeRoomOnTheirOwnSide()
+        {
+            var chart = new Chart { Size = new Size(300, 200) };
+            chart.AxisX.Maximum = 10;
+            chart.AxisX.ShowLabels = false;
+            chart.AxisY.ShowLabels = false;
+            Point bare = AxisCrossing(chart);
+            chart.AxisX.ShowLabels = true;
+            Point xLabels = AxisCrossing(chart);
+            chart.AxisX.ShowLabels = false;
+            chart.AxisY.ShowLabels = true;
+            Point yLabels = AxisCrossing(chart);
+
+            Assert.True(xLabels.Y < bare.Y && xLabels.X == bare.X);
+            Assert.True(yLabels.X > bare.X && yLabels.Y == bare.Y);
+        }
     }
 }
