@@ -71,7 +71,7 @@ namespace NORVOLIO.GUIComponents
             Pen light = new Pen(getLightColor(p.Color, 50));
 
             // One ring per pixel of pen width, each inset by one more pixel per side. The
-            // upper-right half is drawn light and the lower-left half dark, so the circle looks
+            // lower-right half is drawn light and the upper-left half dark, so the circle looks
             // sunk in.
             for (int i = 0; i < p.Width; i++)
             {
