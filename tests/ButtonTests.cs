@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 using static NORVOLIO.GUIComponents.Tests.TestHelpers;
 
@@ -6,6 +7,19 @@ namespace NORVOLIO.GUIComponents.Tests
 {
     public class ButtonTests
     {
+        private class PressableButton : Button
+        {
+            public void Hover()
+            {
+                OnMouseEnter(System.EventArgs.Empty);
+            }
+
+            public void Press()
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            }
+        }
+
         [Fact]
         public void FireMnemonicClicksOnItsKeyOnly()
         {
@@ -41,6 +55,46 @@ namespace NORVOLIO.GUIComponents.Tests
                 button.ProgressValue = 80;
                 using (Bitmap high = Paint(button))
                     Assert.True(Count(high, bar, c => c.R > 180) > Count(low, bar, c => c.R > 180));
+            }
+        }
+
+        [Fact]
+        public void HoverLightensAndInvertedSwapsThePressedLook()
+        {
+            var size = new Size(120, 40);
+            var hovered = new PressableButton { Size = size };
+            var pressed = new PressableButton { Size = size };
+            var inverted = new PressableButton { Size = size, Inverted = true };
+            hovered.Hover();
+            pressed.Press();
+            using (Bitmap atRest = Paint(new PressableButton { Size = size }))
+            using (Bitmap hoveredLook = Paint(hovered))
+            using (Bitmap pressedLook = Paint(pressed))
+            using (Bitmap invertedLook = Paint(inverted))
+            {
+                Assert.True(hoveredLook.GetPixel(60, 30).R > atRest.GetPixel(60, 30).R);
+                Assert.True(Differ(atRest, pressedLook));
+                Assert.False(Differ(pressedLook, invertedLook));
+                inverted.Press();
+                using (Bitmap invertedPressed = Paint(inverted))
+                    Assert.False(Differ(atRest, invertedPressed));
+            }
+        }
+
+        [Fact]
+        public void TheImageFadesWhenDisabled()
+        {
+            using (var image = new Bitmap(16, 16))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                    g.Clear(Color.Red);
+                // The image sits 8 pixels from the left, centred in the height.
+                var button = new Button("Go") { Size = new Size(120, 40), Image = image, ImageSize = new Size(16, 16) };
+                using (Bitmap enabled = Paint(button))
+                    Assert.True(Same(enabled.GetPixel(16, 20), Color.Red));
+                button.Enabled = false;
+                using (Bitmap disabled = Paint(button))
+                    Assert.True(disabled.GetPixel(16, 20).R < 200);
             }
         }
     }

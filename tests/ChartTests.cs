@@ -35,8 +35,12 @@ namespace NORVOLIO.GUIComponents.Tests
                         }
                 Assert.True(n > 0);
                 Assert.Same(point, chart.HitTest(sumX / n, sumY / n));
+                Assert.Null(chart.HitTest(5, 5));
+
+                chart.ClearSeries("s");
+                Paint(chart).Dispose();
+                Assert.Null(chart.HitTest(sumX / n, sumY / n));
             }
-            Assert.Null(chart.HitTest(5, 5));
         }
 
         [Fact]

@@ -17,6 +17,16 @@ namespace NORVOLIO.GUIComponents.Tests
             {
                 OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
             }
+
+            /// <summary>
+            /// Moves the pointer to the screen point with the left button held, then lets go.
+            /// </summary>
+            public void DragTo(Point screen)
+            {
+                Cursor.Position = screen;
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            }
         }
 
         [Fact]
@@ -73,6 +83,23 @@ namespace NORVOLIO.GUIComponents.Tests
                 form.Press(form.Width - 12, 12);
                 Assert.Equal(closed, wasClosed);
                 Assert.Equal(visible, form.Visible);
+            }
+        }
+
+        [Fact]
+        public void TheBarMovesTheFormAndTheCornerResizesIt()
+        {
+            using (var form = new PressableForm { AllowResize = true, StartPosition = FormStartPosition.Manual, Location = new Point(100, 100), Size = new Size(300, 200) })
+            {
+                form.Show();
+                form.Press(50, 10);
+                form.DragTo(new Point(300, 250));
+                Assert.Equal(new Point(250, 240), form.Location);
+
+                Cursor.Position = new Point(500, 400);
+                form.Press(290, 190);
+                form.DragTo(new Point(540, 410));
+                Assert.Equal(new Size(340, 210), form.Size);
             }
         }
     }
