@@ -6,22 +6,25 @@ namespace NORVOLIO.GUIComponents.Tests
 {
     public class ChartTests
     {
-        private static Chart NewChart(ChartSeries series)
+        /// <summary>
+        /// A chart from 0 to 10 holding one series "s" with the given points.
+        /// </summary>
+        private static Chart NewChart(params ChartSeries.ChartDataPoint[] points)
         {
             var chart = new Chart { Size = new Size(300, 200) };
             chart.AxisX.Maximum = 10;
-            chart.Series.Add(series.Title, series);
+            chart.AddSeries("s");
+            chart.Series["s"].Points.AddRange(points);
             return chart;
         }
 
         [Fact]
         public void HitTestFindsThePointUnderItsMarker()
         {
-            var series = new ChartSeries("s") { MarkerColor = Color.Red, MarkerSize = 10 };
             var point = new ChartSeries.ChartDataPoint(3, 40);
-            series.Points.Add(point);
-            series.Points.Add(new ChartSeries.ChartDataPoint(7, 80));
-            var chart = NewChart(series);
+            Chart chart = NewChart(point, new ChartSeries.ChartDataPoint(7, 80));
+            chart.Series["s"].MarkerColor = Color.Red;
+            chart.Series["s"].MarkerSize = 10;
 
             using (Bitmap bitmap = Paint(chart))
             {
@@ -46,10 +49,9 @@ namespace NORVOLIO.GUIComponents.Tests
         [Fact]
         public void OnlyTheLineKindDrawsALine()
         {
-            var series = new ChartSeries("s") { Color = Color.Lime };
-            series.Points.Add(new ChartSeries.ChartDataPoint(1, 10));
-            series.Points.Add(new ChartSeries.ChartDataPoint(9, 90));
-            var chart = NewChart(series);
+            Chart chart = NewChart(new ChartSeries.ChartDataPoint(1, 10), new ChartSeries.ChartDataPoint(9, 90));
+            ChartSeries series = chart.Series["s"];
+            series.Color = Color.Lime;
 
             using (Bitmap line = Paint(chart))
                 Assert.True(Count(line, c => Same(c, Color.Lime)) > 50);
@@ -85,8 +87,7 @@ namespace NORVOLIO.GUIComponents.Tests
         [Fact]
         public void EachAxisLabelsMakeRoomOnTheirOwnSide()
         {
-            var chart = new Chart { Size = new Size(300, 200) };
-            chart.AxisX.Maximum = 10;
+            Chart chart = NewChart();
             chart.AxisX.ShowLabels = false;
             chart.AxisY.ShowLabels = false;
             Point bare = AxisCrossing(chart);

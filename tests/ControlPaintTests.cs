@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -28,7 +29,7 @@ namespace NORVOLIO.GUIComponents.Tests
             var label = new NORVOLIOLabel { Size = new Size(200, 100), Text = "Text", TextAlign = ContentAlignment.TopLeft };
             var topLeft = new Rectangle(0, 0, 100, 50);
             var bottomRight = new Rectangle(100, 50, 100, 50);
-            System.Func<Color, bool> text = c => !Same(c, SystemColors.Control);
+            Func<Color, bool> text = c => !Same(c, SystemColors.Control);
             using (Bitmap bitmap = Paint(label))
             {
                 Assert.True(Count(bitmap, topLeft, text) > 0);
@@ -92,7 +93,7 @@ namespace NORVOLIO.GUIComponents.Tests
                 panel.PanelText = "Caption";
                 using (Bitmap caption = Paint(panel))
                 {
-                    System.Func<Rectangle, int> changed = area => Count(caption, area, c => c.R > 200);
+                    Func<Rectangle, int> changed = area => Count(caption, area, c => c.R > 200);
                     Assert.True(changed(new Rectangle(70, 0, 60, 24)) > 0);
                     Assert.Equal(0, changed(new Rectangle(0, 0, 60, 24)) + changed(new Rectangle(0, 24, 200, 76)));
                     Assert.Equal(0, Count(empty, c => c.R > 200));
