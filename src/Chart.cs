@@ -94,9 +94,8 @@ namespace NORVOLIO.GUIComponents
 
         public void ClearSeries(string title)
         {
-            // Keeps the key but stores null. Painting skips null entries. Calling AddSeries again
-            // with the same title then throws, because Add rejects an existing key.
-            series_[title] = null;
+            // Removes the key, so AddSeries can add a series with the same title again.
+            series_.Remove(title);
         }
 
         public Chart()
@@ -252,7 +251,7 @@ namespace NORVOLIO.GUIComponents
                     // Custom labels are spaced evenly by index, not by their Value, while the
                     // visible X range comes from the smallest and largest Value. Points only line
                     // up with labels when the Values are evenly spaced and listed in order.
-                    PointF pt = new PointF(origin.X + i * xReach / (axisX_.CustomLabels.Count - 1), origin.Y);
+                    PointF pt = new PointF(origin.X + i * xReach / Math.Max(axisX_.CustomLabels.Count - 1, 1), origin.Y);
                     g.DrawLine(linePen, pt.X, pt.Y, pt.X, pt.Y + 5.0f);
                     if (axisX_.ShowLabels)
                     {
@@ -260,8 +259,9 @@ namespace NORVOLIO.GUIComponents
                     }
                 }
 
+                // A single label, or labels sharing one Value, give a range of one unit from it.
                 visibleMin_.X = (float)xMin;
-                visibleMax_.X = (float)xMax;
+                visibleMax_.X = (float)(xMax != xMin ? xMax : xMin + 1);
             }
             else
             {
@@ -269,15 +269,15 @@ namespace NORVOLIO.GUIComponents
                 sf.Alignment = StringAlignment.Center;
 
                 // One tick per whole unit from Minimum to Maximum inclusive. For example, 0 to 10
-                // gives 11 ticks. When Minimum equals Maximum there is one tick, and the spacing
-                // below divides by zero.
+                // gives 11 ticks. When Minimum equals Maximum, or the range is below one, there is
+                // one tick, at the Y axis.
                 int xTicks = (int)(axisX_.Maximum - axisX_.Minimum + 1);
                 for (int i = 0; i < xTicks; i++)
                 {
                     double xVal = axisX_.Minimum + i;
                     string label = xVal.ToString();
                     SizeF labelSize = g.MeasureString(label, this.Font, 0, sf);
-                    PointF pt = new PointF(origin.X + i * xReach / (xTicks - 1), origin.Y);
+                    PointF pt = new PointF(origin.X + i * xReach / Math.Max(xTicks - 1, 1), origin.Y);
                     g.DrawLine(linePen, pt.X, pt.Y, pt.X, pt.Y + 5.0f);
                     if (axisX_.ShowLabels)
                     {
@@ -285,8 +285,9 @@ namespace NORVOLIO.GUIComponents
                     }
                 }
 
+                // Minimum equal to Maximum gives a range of one unit from it.
                 visibleMin_.X = (float)axisX_.Minimum;
-                visibleMax_.X = (float)axisX_.Maximum;
+                visibleMax_.X = (float)(axisX_.Maximum != axisX_.Minimum ? axisX_.Maximum : axisX_.Minimum + 1);
             }
 
             if (axisY_.Autoscale)
@@ -320,12 +321,13 @@ namespace NORVOLIO.GUIComponents
                     if (foundSomething)
                     {
                         // All visible points share one Y value, which would give a zero range and
-                        // a Log10 of negative infinity. Spreading the value by 10% each way avoids
-                        // that. If the value is 0, both ends stay 0 and the range is still zero.
+                        // a Log10 of negative infinity. Spreading the value by 10% each way, or by
+                        // 1 when it is 0, avoids that.
                         if (yMin == yMax)
                         {
-                            yMin = 0.9 * yMin;
-                            yMax = 1.1 * yMax;
+                            double spread = yMin != 0.0 ? 0.1 * Math.Abs(yMin) : 1.0;
+                            yMin -= spread;
+                            yMax += spread;
                         }
 
                         double range = yMax - yMin;
@@ -335,17 +337,16 @@ namespace NORVOLIO.GUIComponents
                         // 0.1.
                         double order = Math.Pow(10.0, (int)Math.Log10(range));
                         // Rounds the maximum up to the next multiple of the step. For example,
-                        // with a step of 10, yMax = 37 becomes 40, and yMax = 40 stays 40.
-                        double maximum = (int)(yMax / order) * order;
+                        // with a step of 10, yMax = 37 becomes 40, -37 becomes -30, and 40 stays
+                        // 40.
+                        double maximum = Math.Floor(yMax / order) * order;
                         if (yMax % order != 0.0)
                         {
                             maximum += order;
                         }
-                        // The (int) cast truncates toward zero, so a negative minimum rounds up
-                        // rather than down. For example, with a step of 10, -37 becomes -30, which
-                        // can leave the lowest points below the axis, where the visibility check
-                        // skips their markers.
-                        double minimum = (int)(yMin / order) * order;
+                        // Rounds the minimum down to a multiple of the step, so with a step of 10,
+                        // -37 becomes -40 and the lowest points stay on the axis.
+                        double minimum = Math.Floor(yMin / order) * order;
                         axisY_.Maximum = maximum;
                         axisY_.Minimum = minimum;
                     }
@@ -357,12 +358,12 @@ namespace NORVOLIO.GUIComponents
                 // gets whole-step ticks as well. visibleMin_.Y and visibleMax_.Y are then set from
                 // the rounded values rather than from axisY_ directly.
                 double order = Math.Pow(10.0, (int)Math.Log10(axisY_.Range));
-                double maximum = (int)(axisY_.Maximum / order) * order;
+                double maximum = Math.Floor(axisY_.Maximum / order) * order;
                 if (axisY_.Maximum % order != 0.0)
                 {
                     maximum += order;
                 }
-                double minimum = (int)(axisY_.Minimum / order) * order;
+                double minimum = Math.Floor(axisY_.Minimum / order) * order;
 
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Center;

@@ -18,31 +18,90 @@ namespace NORVOLIO.GUIComponents.Tests
             return chart;
         }
 
+        /// <summary>
+        /// The centre of the red marker pixels left of x = 150 (left) or right of it, as painted.
+        /// </summary>
+        private static Point MarkerCentre(Chart chart, bool left)
+        {
+            chart.Series["s"].MarkerColor = Color.Red;
+            chart.Series["s"].MarkerSize = 10;
+            using (Bitmap bitmap = Paint(chart))
+            {
+                int sumX = 0, sumY = 0, n = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < bitmap.Height; y++)
+                        if (Same(bitmap.GetPixel(x, y), Color.Red) && x < 150 == left)
+                        {
+                            sumX += x; sumY += y; n++;
+                        }
+                Assert.True(n > 0);
+                return new Point(sumX / n, sumY / n);
+            }
+        }
+
         [Fact]
         public void HitTestFindsThePointUnderItsMarker()
         {
             var point = new ChartSeries.ChartDataPoint(3, 40);
             Chart chart = NewChart(point, new ChartSeries.ChartDataPoint(7, 80));
-            chart.Series["s"].MarkerColor = Color.Red;
-            chart.Series["s"].MarkerSize = 10;
 
-            using (Bitmap bitmap = Paint(chart))
+            Point centre = MarkerCentre(chart, true);
+            Assert.Same(point, chart.HitTest(centre.X, centre.Y));
+            Assert.Null(chart.HitTest(5, 5));
+
+            chart.ClearSeries("s");
+            Paint(chart).Dispose();
+            Assert.Null(chart.HitTest(centre.X, centre.Y));
+            // A cleared title can be added again.
+            chart.AddSeries("s");
+            Assert.Empty(chart.Series["s"].Points);
+        }
+
+        [Fact]
+        public void AutoscaleKeepsFlatAndNegativeDataOnTheAxis()
+        {
+            // One shared value, negative or zero, and a minimum that is not a whole step.
+            foreach (double[] ys in new[] { new[] { -10.0, -10.0 }, new[] { 0.0, 0.0 }, new[] { -37.0, 50.0 } })
             {
-                // The red pixels in the left half are the first marker; their centre is its centre.
-                int sumX = 0, sumY = 0, n = 0;
-                for (int x = 0; x < bitmap.Width; x++)
-                    for (int y = 0; y < bitmap.Height; y++)
-                        if (Same(bitmap.GetPixel(x, y), Color.Red) && x < 150)
-                        {
-                            sumX += x; sumY += y; n++;
-                        }
-                Assert.True(n > 0);
-                Assert.Same(point, chart.HitTest(sumX / n, sumY / n));
-                Assert.Null(chart.HitTest(5, 5));
+                var lowest = new ChartSeries.ChartDataPoint(2, ys[0]);
+                Chart chart = NewChart(lowest, new ChartSeries.ChartDataPoint(8, ys[1]));
+                Point centre = MarkerCentre(chart, true);
+                Assert.Same(lowest, chart.HitTest(centre.X, centre.Y));
+            }
+        }
 
-                chart.ClearSeries("s");
-                Paint(chart).Dispose();
-                Assert.Null(chart.HitTest(sumX / n, sumY / n));
+        [Fact]
+        public void AFixedNegativeYAxisRoundsOutToWholeSteps()
+        {
+            // -45 to -15 in steps of 10 is shown as -50 to -10: -45 is on it and -10 at its top.
+            var low = new ChartSeries.ChartDataPoint(2, -45);
+            Chart chart = NewChart(low, new ChartSeries.ChartDataPoint(8, -10));
+            chart.AxisY.Autoscale = false;
+            chart.AxisY.Minimum = -45;
+            chart.AxisY.Maximum = -15;
+            Point centre = MarkerCentre(chart, true);
+            Assert.Same(low, chart.HitTest(centre.X, centre.Y));
+            Assert.InRange(MarkerCentre(chart, false).Y, 19, 21);
+        }
+
+        [Fact]
+        public void ACollapsedXRangePlotsItsPointAtTheYAxis()
+        {
+            // One custom label, or Minimum equal to Maximum.
+            var point = new ChartSeries.ChartDataPoint(5, 40);
+            Chart labelled = NewChart(point);
+            labelled.AxisX.CustomLabels.Add(new ChartAxis.CustomLabel(5, "five"));
+            Chart fixedX = NewChart(point);
+            fixedX.AxisX.Minimum = 5;
+            fixedX.AxisX.Maximum = 5;
+            foreach (Chart chart in new[] { labelled, fixedX })
+            {
+                Point centre = MarkerCentre(chart, true);
+                Assert.Same(point, chart.HitTest(centre.X, centre.Y));
+                // Its one tick stands under the crossing of the axes.
+                Point crossing = AxisCrossing(chart);
+                using (Bitmap bitmap = Paint(chart))
+                    Assert.True(Same(bitmap.GetPixel(crossing.X, crossing.Y + 3), Color.White));
             }
         }
 
