@@ -210,12 +210,11 @@ namespace NORVOLIO.GUIComponents
                             sb.Append("%");
                             break;
                         case ProgressValueTypes.Count:
-                            sb.Append(progressValue_);
+                            // Both the value and the total count from the minimum, so min 5, max
+                            // 10 and value 10 reads "5 of 5".
+                            sb.Append(progressValue_ - progressMin_);
                             sb.Append(" of ");
-                            // The total counts both ends of the range, so min 0 and max 100 reads
-                            // "x of 101"; the shown value is the raw value, not an offset from the
-                            // minimum.
-                            sb.Append(progressMax_ - progressMin_ + 1);
+                            sb.Append(progressMax_ - progressMin_);
                             break;
                     }
                     var str = sb.ToString();
