@@ -27,12 +27,12 @@ namespace NORVOLIO.GUIComponents
 			DoubleBuffered = true;
 
 			// Anchored left, right and top so the table follows the panel's width. Its starting
-			// size is the panel's size at construction.
+			// size is the panel's size at construction, and its one column takes its whole width.
 			tableLayout.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
 			tableLayout.Location = new Point(0, 0);
 			tableLayout.Size = Size;
 			tableLayout.ColumnCount = 1;
-			tableLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20));
+			tableLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 			Controls.Add(tableLayout);
 
 			// Every panel starts with these two entries.
