@@ -221,6 +221,7 @@ namespace NORVOLIO.GUIComponents
                 sf.Alignment = StringAlignment.Center;
                 RectangleF textRect = new RectangleF(origin.X, this.Height - 20.0f, xReach, textHeight);
                 g.DrawString(axisX_.Title, this.Font, textBrush, textRect, sf);
+                sf.Dispose();
             }
 
             if (!string.IsNullOrEmpty(axisY_.Title))
@@ -230,6 +231,7 @@ namespace NORVOLIO.GUIComponents
                 sf.FormatFlags = StringFormatFlags.DirectionVertical;
                 RectangleF textRect = new RectangleF(20.0f, 20.0f, textHeight, yReach);
                 g.DrawString(axisY_.Title, this.Font, textBrush, textRect, sf);
+                sf.Dispose();
             }
 
             if (axisX_.CustomLabels != null && axisX_.CustomLabels.Count > 0)
@@ -258,6 +260,7 @@ namespace NORVOLIO.GUIComponents
                         g.DrawString(label, this.Font, textBrush, new PointF(pt.X - labelSize.Width / 2.0f, pt.Y + 9.0f));
                     }
                 }
+                sf.Dispose();
 
                 // A single label, or labels sharing one Value, give a range of one unit from it.
                 visibleMin_.X = (float)xMin;
@@ -284,6 +287,7 @@ namespace NORVOLIO.GUIComponents
                         g.DrawString(label, this.Font, textBrush, new PointF(pt.X - labelSize.Width / 2.0f, pt.Y + 9.0f));
                     }
                 }
+                sf.Dispose();
 
                 // Minimum equal to Maximum gives a range of one unit from it.
                 visibleMin_.X = (float)axisX_.Minimum;
@@ -388,6 +392,7 @@ namespace NORVOLIO.GUIComponents
                         g.DrawString(label, this.Font, textBrush, labelRect, sf);
                     }
                 }
+                sf.Dispose();
 
                 visibleMin_.Y = (float)minimum;
                 visibleMax_.Y = (float)maximum;

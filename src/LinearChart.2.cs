@@ -177,6 +177,7 @@ namespace NORVOLIO.GUIComponents
                         {
                             g.DrawPath(penOutline, gp);
                         }
+                        gp.Dispose();
                     }
                 }
 
@@ -207,6 +208,7 @@ namespace NORVOLIO.GUIComponents
                     {
                         g.DrawPath(ppp, gp);
                     }
+                    gp.Dispose();
                 }
             }
 
@@ -225,6 +227,10 @@ namespace NORVOLIO.GUIComponents
 			g.DrawString(midTitle_, f2, tb, r2, sf);
 			sf.Alignment = StringAlignment.Far;
 			g.DrawString(rightTitle_, f2, tb, r2, sf);
+			f.Dispose();
+			f2.Dispose();
+			tb.Dispose();
+			sf.Dispose();
 
 
 			//

@@ -331,7 +331,10 @@ namespace NORVOLIO.GUIComponents
 																	   percentage * gaugeColour_.R / 100,
 																	   percentage * gaugeColour_.G / 100,
 																	   percentage * gaugeColour_.B / 100));
-						g.FillRectangle(pointBrush, rect2);
+						using (pointBrush)
+						{
+							g.FillRectangle(pointBrush, rect2);
+						}
 					}
 
 					// A diamond 10 px across, centred on the top edge of the cell band.
@@ -362,6 +365,7 @@ namespace NORVOLIO.GUIComponents
 						{
 							g.DrawPath(pointPen, path);
 						}
+						path.Dispose();
 					}
 				}	
 
@@ -395,6 +399,7 @@ namespace NORVOLIO.GUIComponents
 					{
 						g.DrawPath(pointyPen, path);
 					}
+					path.Dispose();
 
 				}
 			}
@@ -410,6 +415,10 @@ namespace NORVOLIO.GUIComponents
 			g.DrawString(midTitle_, titleFont, whiteBrush, bgRect, fmt);
 			fmt.Alignment = StringAlignment.Far;
 			g.DrawString(rightTitle_, titleFont, whiteBrush, bgRect, fmt);
+			gaugeFont.Dispose();
+			titleFont.Dispose();
+			whiteBrush.Dispose();
+			fmt.Dispose();
 
 			// The same faint white sheen as the button, over the upper part.
 			var lowerRect = new RectangleF(
