@@ -91,7 +91,8 @@ namespace NORVOLIO.GUIComponents
             this.Height = this.button1.Top + this.button1.Height + 12;
 
             // From left to right the buttons are button3, button2, button1, so button1 is
-            // rightmost and holds Cancel or No. These labels must match the click handlers below.
+            // rightmost and holds Cancel, No or Ignore. These labels must match the click handlers
+            // below.
             switch (this.buttons_)
             {
                 case MsgBoxButtons.OK:
@@ -129,38 +130,41 @@ namespace NORVOLIO.GUIComponents
                     this.button3.Visible = false;
                     return;
                 case MsgBoxButtons.AbortRetryIgnore:
+                    this.button1.Text = "&Ignore";
+                    this.button2.Text = "&Retry";
+                    this.button3.Text = "&Abort";
                      return;
             }
         }
 
         public static DialogResult Show(string text)
         {
-            MsgBox box = new MsgBox(text, null, MsgBoxButtons.OK, MsgBoxIcon.Information);
-            return box.ShowDialog();
+            using (MsgBox box = new MsgBox(text, null, MsgBoxButtons.OK, MsgBoxIcon.Information))
+                return box.ShowDialog();
         }
 
         public static DialogResult Show(string text, string title)
         {
-            MsgBox box = new MsgBox(text, title, MsgBoxButtons.OK, MsgBoxIcon.Information);
-            return box.ShowDialog();
+            using (MsgBox box = new MsgBox(text, title, MsgBoxButtons.OK, MsgBoxIcon.Information))
+                return box.ShowDialog();
         }
 
         public static DialogResult Show(string text, string title, MsgBoxButtons buttons)
         {
-            MsgBox box = new MsgBox(text, title, buttons, MsgBoxIcon.Information);
-            return box.ShowDialog();
+            using (MsgBox box = new MsgBox(text, title, buttons, MsgBoxIcon.Information))
+                return box.ShowDialog();
         }
 
         public static DialogResult Show(string text, string title, MsgBoxButtons buttons, MsgBoxIcon icon)
         {
-            MsgBox box = new MsgBox(text, title, buttons, icon);
-            return box.ShowDialog();
+            using (MsgBox box = new MsgBox(text, title, buttons, icon))
+                return box.ShowDialog();
         }
 
         public static DialogResult Show(Form parent, string text, string title, MsgBoxButtons buttons, MsgBoxIcon icon)
         {
-            MsgBox box = new MsgBox(text, title, buttons, icon);
-            return box.ShowDialog(parent);
+            using (MsgBox box = new MsgBox(text, title, buttons, icon))
+                return box.ShowDialog(parent);
         }
 
         public static DialogResult Show(Form parent, string text, string title, MsgBoxButtons buttons, MsgBoxIcon icon, out bool dontShowAgain)
@@ -171,12 +175,13 @@ namespace NORVOLIO.GUIComponents
             box.DontShowAgain = false;
             DialogResult ret = box.ShowDialog(parent);
             dontShowAgain = box.DontShowAgain;
+            box.Dispose();
             return ret;
         }
 
         /// <summary>
-        /// Rightmost button: Cancel for sets that include it, No for YesNo, OK for OK; any other
-        /// set throws.
+        /// Rightmost button: Cancel for sets that include it, No for YesNo, OK for OK, Ignore for
+        /// AbortRetryIgnore.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -195,6 +200,10 @@ namespace NORVOLIO.GUIComponents
                 case MsgBoxButtons.YesNo:
                     this.DialogResult = DialogResult.No;
                     return;
+
+                case MsgBoxButtons.AbortRetryIgnore:
+                    this.DialogResult = DialogResult.Ignore;
+                    return;
             }
             throw new InvalidOperationException("Invalid button value");
         }
@@ -212,6 +221,7 @@ namespace NORVOLIO.GUIComponents
                     return;
 
                 case MsgBoxButtons.RetryCancel:
+                case MsgBoxButtons.AbortRetryIgnore:
                     this.DialogResult = DialogResult.Retry;
                     return;
 
@@ -223,21 +233,22 @@ namespace NORVOLIO.GUIComponents
         }
 
         /// <summary>
-        /// Only YesNoCancel shows a third button, which means Yes.
+        /// Only YesNoCancel and AbortRetryIgnore show a third button, which means Yes or Abort.
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
-            if (this.buttons_ != MsgBoxButtons.YesNoCancel)
+            if (this.buttons_ != MsgBoxButtons.YesNoCancel && this.buttons_ != MsgBoxButtons.AbortRetryIgnore)
             {
                 throw new InvalidOperationException("Invalid button value");
             }
-            this.DialogResult = DialogResult.Yes;
+            this.DialogResult = this.buttons_ == MsgBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.Abort;
         }
 
         private void MsgBox_Load(object sender, EventArgs e)
         {
-            // Plays the sound chosen for the icon when the dialog first loads.
-            this.soundToPlay_.Play();
+            // Plays the sound chosen for the icon when the dialog first loads; None has none.
+            if (this.soundToPlay_ != null)
+                this.soundToPlay_.Play();
         }
 
 
