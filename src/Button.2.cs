@@ -68,6 +68,7 @@ namespace NORVOLIO.GUIComponents
 				{
 					components.Dispose();
 				}
+				iaDisabled_.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -288,6 +289,7 @@ namespace NORVOLIO.GUIComponents
 			{
 				g.DrawString(Text, Font, b, textRect2, sf);
 			}
+			sf.Dispose();
 
 			// Shown only when disabled with a non-empty reason, in a small font 1 px in from the
 			// bottom-right corner.

@@ -347,6 +347,7 @@ namespace NORVOLIO.GUIComponents
 			{
 				g.DrawString(Text, Font, brush, strRect, fmt);
 			}
+			fmt.Dispose();
 
 			// Drawn in 6 pt at the bottom-right corner, 1 px in from the edges, over the button
 			// text.
@@ -461,6 +462,7 @@ namespace NORVOLIO.GUIComponents
 			{
 				if(components != null)
 					components.Dispose();
+				iaDisabled_.Dispose();
 			}
 			base.Dispose( disposing );
 		}

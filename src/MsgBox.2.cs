@@ -340,8 +340,8 @@ namespace NORVOLIO.GUIComponents
 		public static DialogResult Show(String text)
 		{
 			// With a null title, the constructor uses "Message" instead.
-			MsgBox mb = new MsgBox(text,null, MsgBoxButtons.OK, MsgBoxIcon.Information);
-			return mb.ShowDialog();
+			using (MsgBox mb = new MsgBox(text,null, MsgBoxButtons.OK, MsgBoxIcon.Information))
+				return mb.ShowDialog();
 		}
 
 		/// <summary>
@@ -352,8 +352,8 @@ namespace NORVOLIO.GUIComponents
 		/// <returns></returns>
 		public static DialogResult Show(String text, String title)
 		{
-			MsgBox mb = new MsgBox(text, title, MsgBoxButtons.OK, MsgBoxIcon.Information);
-			return mb.ShowDialog();
+			using (MsgBox mb = new MsgBox(text, title, MsgBoxButtons.OK, MsgBoxIcon.Information))
+				return mb.ShowDialog();
 		}
 
 		/// <summary>
@@ -365,8 +365,8 @@ namespace NORVOLIO.GUIComponents
 		/// <returns></returns>
 		public static DialogResult Show(String text, String title, MsgBoxButtons buttons)
 		{
-			MsgBox mb = new MsgBox(text, title, buttons, MsgBoxIcon.Information);
-			return mb.ShowDialog();
+			using (MsgBox mb = new MsgBox(text, title, buttons, MsgBoxIcon.Information))
+				return mb.ShowDialog();
 		}
 
 		/// <summary>
@@ -379,8 +379,8 @@ namespace NORVOLIO.GUIComponents
 		/// <returns></returns>
 		public static DialogResult Show(String text, String title, MsgBoxButtons buttons, MsgBoxIcon icon)
 		{
-			MsgBox mb = new MsgBox(text, title, buttons, icon);
-			return mb.ShowDialog();
+			using (MsgBox mb = new MsgBox(text, title, buttons, icon))
+				return mb.ShowDialog();
 		}
 
 
@@ -395,8 +395,8 @@ namespace NORVOLIO.GUIComponents
 		/// <returns></returns>
 		public static DialogResult Show(System.Windows.Forms.Form parent, String text, String title, MsgBoxButtons buttons, MsgBoxIcon icon)
 		{
-			MsgBox mb = new MsgBox(text, title, buttons, icon);
-			return mb.ShowDialog(parent);
+			using (MsgBox mb = new MsgBox(text, title, buttons, icon))
+				return mb.ShowDialog(parent);
 		}
 
 		/// <summary>
@@ -417,6 +417,7 @@ namespace NORVOLIO.GUIComponents
 			mb.DontShowAgain = false;
 			DialogResult result = mb.ShowDialog(parent);
 			dontShowAgain = mb.DontShowAgain;
+			mb.Dispose();
 			return result;
 		}
 

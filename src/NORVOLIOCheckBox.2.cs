@@ -103,6 +103,7 @@ namespace NORVOLIO.GUIComponents
 
             using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(textAlpha_, foreColour)))
                 g.DrawString(Text, Font, textBrush, stringDrawPoint, format);
+            format.Dispose();
         }
 
         private void DrawBackground(Graphics g)
@@ -164,6 +165,7 @@ namespace NORVOLIO.GUIComponents
             {
                 if( components != null )
                     components.Dispose();
+                iaDisabled_.Dispose();
             }
             base.Dispose( disposing );
         }

@@ -81,6 +81,7 @@ namespace NORVOLIO.GUIComponents
 
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(textAlpha_, forecolour)))
                 g.DrawString(this.Text, this.Font, brush, textLocation,fmt);
+            fmt.Dispose();
             
         }
 
@@ -141,6 +142,7 @@ namespace NORVOLIO.GUIComponents
                 {
                     this.components.Dispose();
                 }
+                iaDisabled_.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -97,6 +97,7 @@ namespace NORVOLIO.GUIComponents
 
 			using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(textAlpha_, foreColour)))
 				g.DrawString(Text, Font, textBrush, drawRect, format);
+			format.Dispose();
 		}
 
 		private void DrawBackground(Graphics g)

@@ -83,6 +83,7 @@ namespace NORVOLIO.GUIComponents
             using (var brush = new System.Drawing.SolidBrush(Color.FromArgb(textAlpha_, textColor))) {
                 g.DrawString(this.Text, this.Font, brush, textPos, sf);
             }
+            sf.Dispose();
         }
 
         /// <summary>

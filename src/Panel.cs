@@ -125,6 +125,7 @@ namespace NORVOLIO.GUIComponents
                         g.DrawString(text_, Font, textShadowBrush, textArea2, sf);
                     using (var textBrush = new SolidBrush(ForeColor))
                         g.DrawString(text_, Font, textBrush, textArea, sf);
+                    sf.Dispose();
                 }
 
                 // Uses the same area as the top caption, aligned to its bottom edge; tall text in
@@ -143,6 +144,7 @@ namespace NORVOLIO.GUIComponents
                         g.DrawString(bottomText_, Font, textShadowBrush, textArea2, sf);
                     using (var textBrush = new SolidBrush(ForeColor))
                         g.DrawString(bottomText_, Font, textBrush, textArea, sf);
+                    sf.Dispose();
                 }
 
                 // Sheen...
@@ -179,6 +181,7 @@ namespace NORVOLIO.GUIComponents
                         g.DrawString(text_, Font, textShadowBrush, centerText, sf);
                     using (var textBrush = new SolidBrush(ForeColor))
                         g.DrawString(text_, Font, textBrush, fill, sf);
+                    sf.Dispose();
                 }
             }
         }

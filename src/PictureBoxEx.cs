@@ -88,6 +88,7 @@ namespace NORVOLIO.GUIComponents
                 {
                     pe.Graphics.DrawPath(pen, path);
                 }
+                path.Dispose();
             }
         }
 

@@ -165,6 +165,7 @@ namespace NORVOLIO.GUIComponents
                 using (var brush = new System.Drawing.SolidBrush(this.ForeColor)) {
                     g.DrawString(taskText_, taskFont1, brush, rect, fmt);
                 }
+                fmt.Dispose();
             }
 
             if (opTextRect.HasValue && !string.IsNullOrEmpty(operationText_)) {
@@ -180,6 +181,7 @@ namespace NORVOLIO.GUIComponents
                 using (var brush = new System.Drawing.SolidBrush(this.ForeColor)) {
                     g.DrawString(operationText_, opFont1, brush, rect, fmt);
                 }
+                fmt.Dispose();
             }
 
 
@@ -232,6 +234,7 @@ namespace NORVOLIO.GUIComponents
                     using (var brush = new System.Drawing.SolidBrush(this.ForeColor)) {
                         g.DrawString(str, opFont1, brush, strBounds, fmt);
                     }
+                    fmt.Dispose();
                     // The label's width plus a two-pixel gap is taken off the bar so the two never
                     // overlap.
                     right -= (int)strSize.Width + 2;
@@ -257,6 +260,8 @@ namespace NORVOLIO.GUIComponents
                     g.FillRectangle(brush, interiorBounds);
                 }
             }
+            taskFont1.Dispose();
+            opFont1.Dispose();
         }
     }
 }

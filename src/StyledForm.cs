@@ -245,9 +245,10 @@ namespace NORVOLIO.GUIComponents
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Pen pen = new Pen(new SolidBrush(ColourScheme.BorderColour), 2f);
+            Pen pen = new Pen(ColourScheme.BorderColour, 2f);
             Rectangle rectangle = new Rectangle(0, 0, Width, Height);
             g.DrawRectangle(pen, rectangle);     
+            pen.Dispose();
            
             Rectangle clipRect = new Rectangle(0, 0, Width, Height);
             // The 2-pixel pen is centred on the form edge, so 1 pixel falls inside; the inset clip
@@ -258,11 +259,13 @@ namespace NORVOLIO.GUIComponents
             Rectangle TitlebarBackground = new Rectangle(0, 0, Width, titleBarHeight_);
             LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(0, TitlebarBackground.Height), ApplyTint(ColourScheme.BackColour1, titleBarTint_), ApplyTint(ColourScheme.BackColour2, titleBarTint_));
             g.FillRectangle(brush, TitlebarBackground);            
+            brush.Dispose();
 
             //Drop Shadow
             Rectangle rectTitleBarShadow = new Rectangle(0, titleBarHeight_, Width, titleBarShadowHeight_);
             LinearGradientBrush shadowBrush = new LinearGradientBrush(new Point(0, titleBarHeight_), new Point(0, titleBarHeight_ + titleBarShadowHeight_), Utilities.Lighten(ColourScheme.BackColour3, 1.2), ColourScheme.BackColour1);
             g.FillRectangle(shadowBrush, rectTitleBarShadow);
+            shadowBrush.Dispose();
 
             // Faint highlight over the top part of the title bar: for a 24-pixel bar its height is
             // 24 / 2.2, about 10.9.
@@ -364,7 +367,9 @@ namespace NORVOLIO.GUIComponents
                 g.InterpolationMode = model;
                 fmt.Alignment = StringAlignment.Center;
                 g.DrawString(Text, titleFont_, textBrush, rect2, fmt);
+                fmt.Dispose();
             }
+            textBrush.Dispose();
         }
 
         private void StyledForm_Resize(object sender, EventArgs e)

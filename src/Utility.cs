@@ -79,6 +79,8 @@ namespace NORVOLIO.GUIComponents
                 g.DrawArc(light, new_rec, -45, 180);
                 g.DrawArc(dark, new_rec, 135, 180);
             }
+            dark.Dispose();
+            light.Dispose();
         }
     }
 }
