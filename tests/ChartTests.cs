@@ -19,7 +19,8 @@ namespace NORVOLIO.GUIComponents.Tests
         }
 
         /// <summary>
-        /// The centre of the red marker pixels left of x = 150 (left) or right of it, as painted.
+        /// Paints series "s" with 10 pixel red markers and returns the centre of the red pixels
+        /// left of x = 150 (left) or right of it.
         /// </summary>
         private static Point MarkerCentre(Chart chart, bool left)
         {
@@ -85,7 +86,7 @@ namespace NORVOLIO.GUIComponents.Tests
         }
 
         [Fact]
-        public void ACollapsedXRangePlotsItsPointAtTheYAxis()
+        public void ACollapsedXRangeStillPlotsItsPointAndTick()
         {
             // One custom label, or Minimum equal to Maximum.
             var point = new ChartSeries.ChartDataPoint(5, 40);
