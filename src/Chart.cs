@@ -262,9 +262,8 @@ namespace NORVOLIO.GUIComponents
                 }
                 sf.Dispose();
 
-                // A single label, or labels sharing one Value, give a range of one unit from it.
                 visibleMin_.X = (float)xMin;
-                visibleMax_.X = (float)(xMax != xMin ? xMax : xMin + 1);
+                visibleMax_.X = (float)xMax;
             }
             else
             {
@@ -289,9 +288,15 @@ namespace NORVOLIO.GUIComponents
                 }
                 sf.Dispose();
 
-                // Minimum equal to Maximum gives a range of one unit from it.
                 visibleMin_.X = (float)axisX_.Minimum;
-                visibleMax_.X = (float)(axisX_.Maximum != axisX_.Minimum ? axisX_.Maximum : axisX_.Minimum + 1);
+                visibleMax_.X = (float)axisX_.Maximum;
+            }
+
+            // A single custom label, labels sharing one Value, or Minimum equal to Maximum give a
+            // range of one unit from that value.
+            if (visibleMax_.X == visibleMin_.X)
+            {
+                visibleMax_.X += 1;
             }
 
             if (axisY_.Autoscale)
